@@ -1,0 +1,42 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class MoveTrack : MonoBehaviour
+{
+	public GameObject piece1;
+
+	public GameObject piece2;
+
+	public int pieceForward = 2;
+
+	/// <summary>
+	/// Two pieces take turns. Each trigger moves the piece behind 277.3958 units further along -x,
+	/// past the other piece, and pieceForward records which piece was moved last.
+	/// </summary>
+	public virtual void OnTriggerEnter(Collider collision)
+	{
+		if (pieceForward == 2)
+		{
+			float num = piece1.transform.position.x - 277.3958f;
+			Vector3 vector = piece1.transform.position;
+			vector.x = num;
+			piece1.transform.position = vector;
+			pieceForward = 1;
+		}
+		else
+		{
+			float num2 = piece2.transform.position.x - 277.3958f;
+			Vector3 vector2 = piece2.transform.position;
+			vector2.x = num2;
+			piece2.transform.position = vector2;
+			pieceForward = 2;
+		}
+		// The trigger moves half a piece length along -x, so it lands where the next swap should
+		// happen.
+		float num3 = transform.position.x - 138.6979f;
+		Vector3 vector3 = transform.position;
+		vector3.x = num3;
+		transform.position = vector3;
+	}
+}

@@ -1,0 +1,66 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class PauseMenu : MonoBehaviour
+{
+	public GUISkin mySkin;
+
+	/// <summary>
+	/// Static, so the value is shared across instances and survives scene reloads.
+	/// </summary>
+	[NonSerialized]
+	public static bool win;
+
+	public bool canPressBack;
+
+	public Texture2D background;
+
+	public virtual void OnGUI()
+	{
+		CarInput carInput = GameObject.Find("Main").GetComponent(typeof(CarInput)) as CarInput;
+		GUI.skin = mySkin;
+		// The 327x327 panel is centered. Rows sit at 1.5, 3, 5 and 7 eighths of its height, which
+		// gives centers about 61, 123, 204 and 286 px from its top.
+		Rect rect = new Rect(Screen.width / 2 - (327 / 2), Screen.height / 2 - (327 / 2), 327, 327);
+		GUI.DrawTexture(rect, background);
+		float num = 200;
+		float num2 = 60;
+		float num3 = rect.height / 8;
+		GUI.Box(new Rect((rect.width / 2) - (num / 2) + rect.x, (num3 * 1.5f) - (num2 / 2) + rect.y, num, num2 / 1.5f), Translate.de("pause", Level.GetLang()));
+		if (Input.GetKeyDown(KeyCode.Escape) && canPressBack)
+		{
+			Back();
+		}
+		if (GUI.Button(new Rect((rect.width / 2) - (num / 2) + rect.x, (num3 * 3) - (num2 / 2) + rect.y, num, num2), Translate.de("resume", Level.GetLang())))
+		{
+			Back();
+		}
+		if (GUI.Button(new Rect((rect.width / 2) - (num / 2) + rect.x, (num3 * 5) - (num2 / 2) + rect.y, num, num2), Translate.de("restart", Level.GetLang())))
+		{
+			GameObject.Find("Main").GetComponent<CarInput>().StopSound(false);
+			// Time.timeScale carries over into the next scene, so it is set back to 1 before
+			// loading. Otherwise the new scene could start with time stopped.
+			Time.timeScale = 1;
+			Application.LoadLevel(Application.loadedLevel);
+		}
+		if (GUI.Button(new Rect((rect.width / 2) - (num / 2) + rect.x, (num3 * 7) - (num2 / 2) + rect.y, num, num2), Translate.de("mainmenu", Level.GetLang())))
+		{
+			Time.timeScale = 1;
+			Application.LoadLevel(0);
+		}
+	}
+
+	public new virtual void Back()
+	{
+		// Clearing canPressBack stops Escape from firing twice, and CarInput gets Escape handling
+		// back.
+		canPressBack = false;
+		CarInput carInput = GameObject.Find("Main").GetComponent(typeof(CarInput)) as CarInput;
+		Time.timeScale = 1;
+		carInput.StopSound(false);
+		carInput.DisableGui(true);
+		carInput.canPressBack = true;
+		enabled = false;
+	}
+}
