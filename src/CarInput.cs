@@ -286,36 +286,36 @@ public class CarInput : UnityEngine.MonoBehaviour
 		tireSmokeL.particleSystem.renderer.material = dustMat;
 		tireSmokeR.particleSystem.renderer.material = dustMat;
 
-		// Smoke colours are set through Color, whose channels are floats. Values such as 143 are
-		// far above 1, not 0..255 bytes. Maps 1-4 and above 16 keep the prefab's colour.
+		// Smoke colours are set through Color, whose channels are floats from 0 to 1, so the 0..255
+		// byte values are given as fractions of 255. Maps 1-4 and above 16 keep the prefab's colour.
 		if(Level.map <= 4)
 		{
 
 		}
 		else if (Level.map > 4 && Level.map <= 8)
 		{
-			var red = 143;
+			var red = 143 / 255f;
 			Color smokeColor = tireSmokeL.particleSystem.startColor;
 			smokeColor.r = red;
 			tireSmokeL.particleSystem.startColor = smokeColor;
-			var green = 135;
+			var green = 135 / 255f;
 			smokeColor = tireSmokeL.particleSystem.startColor;
 			smokeColor.g = green;
 			tireSmokeL.particleSystem.startColor = smokeColor;
-			var blue = 116;
+			var blue = 116 / 255f;
 			smokeColor = tireSmokeL.particleSystem.startColor;
 			smokeColor.b = blue;
 			tireSmokeL.particleSystem.startColor = smokeColor;
 
-			red = 143;
+			red = 143 / 255f;
 			smokeColor = tireSmokeR.particleSystem.startColor;
 			smokeColor.r = red;
 			tireSmokeR.particleSystem.startColor = smokeColor;
-			green = 135;
+			green = 135 / 255f;
 			smokeColor = tireSmokeR.particleSystem.startColor;
 			smokeColor.g = green;
 			tireSmokeR.particleSystem.startColor = smokeColor;
-			blue = 116;
+			blue = 116 / 255f;
 			smokeColor = tireSmokeR.particleSystem.startColor;
 			smokeColor.b = blue;
 			tireSmokeR.particleSystem.startColor = smokeColor;
@@ -323,28 +323,28 @@ public class CarInput : UnityEngine.MonoBehaviour
 		}
 		else if (Level.map > 8 && Level.map <= 12)
 		{		
-			var red = 251;
+			var red = 251 / 255f;
 			Color smokeColor = tireSmokeL.particleSystem.startColor;
 			smokeColor.r = red;
 			tireSmokeL.particleSystem.startColor = smokeColor;
-			var green = 246;
+			var green = 246 / 255f;
 			smokeColor = tireSmokeL.particleSystem.startColor;
 			smokeColor.g = green;
 			tireSmokeL.particleSystem.startColor = smokeColor;
-			var blue = 232;
+			var blue = 232 / 255f;
 			smokeColor = tireSmokeL.particleSystem.startColor;
 			smokeColor.b = blue;
 			tireSmokeL.particleSystem.startColor = smokeColor;
 			
-			red = 251;
+			red = 251 / 255f;
 			smokeColor = tireSmokeR.particleSystem.startColor;
 			smokeColor.r = red;
 			tireSmokeR.particleSystem.startColor = smokeColor;
-			green = 246;
+			green = 246 / 255f;
 			smokeColor = tireSmokeR.particleSystem.startColor;
 			smokeColor.g = green;
 			tireSmokeR.particleSystem.startColor = smokeColor;
-			blue = 232;
+			blue = 232 / 255f;
 			smokeColor = tireSmokeR.particleSystem.startColor;
 			smokeColor.b = blue;
 			tireSmokeR.particleSystem.startColor = smokeColor;
@@ -352,28 +352,28 @@ public class CarInput : UnityEngine.MonoBehaviour
 		}
 		else if (Level.map > 12 && Level.map <= 16)
 		{
-			var red = 126;
+			var red = 126 / 255f;
 			Color smokeColor = tireSmokeL.particleSystem.startColor;
 			smokeColor.r = red;
 			tireSmokeL.particleSystem.startColor = smokeColor;
-			var green = 126;
+			var green = 126 / 255f;
 			smokeColor = tireSmokeL.particleSystem.startColor;
 			smokeColor.g = green;
 			tireSmokeL.particleSystem.startColor = smokeColor;
-			var blue = 126;
+			var blue = 126 / 255f;
 			smokeColor = tireSmokeL.particleSystem.startColor;
 			smokeColor.b = blue;
 			tireSmokeL.particleSystem.startColor = smokeColor;
 			
-			red = 126;
+			red = 126 / 255f;
 			smokeColor = tireSmokeR.particleSystem.startColor;
 			smokeColor.r = red;
 			tireSmokeR.particleSystem.startColor = smokeColor;
-			green = 126;
+			green = 126 / 255f;
 			smokeColor = tireSmokeR.particleSystem.startColor;
 			smokeColor.g = green;
 			tireSmokeR.particleSystem.startColor = smokeColor;
-			blue = 126;
+			blue = 126 / 255f;
 			smokeColor = tireSmokeR.particleSystem.startColor;
 			smokeColor.b = blue;
 			tireSmokeR.particleSystem.startColor = smokeColor;
