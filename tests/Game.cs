@@ -1,0 +1,52 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+// Drives the example's session as the player would, from a new install of the game.
+public class Game
+{
+	public readonly Session Session;
+
+	public Game()
+	{
+		Environment.SetEnvironmentVariable("LANG", "en_US.UTF-8");
+		PlayerPrefs.DeleteAll();
+		Session = new Session();
+		Do("wait 0.02");
+	}
+
+	public List<string> Do(params string[] commands) => commands.SelectMany(Session.Run).ToList();
+
+	public List<string> Screen() => Session.Run("screen");
+
+	// The lines of the last GUI pass, HUD and cameras that hold the fragment.
+	public List<string> Shown(string fragment) => Screen().Where(line => line.Contains(fragment)).ToList();
+
+	// Taps the middle of the first control of the last GUI pass whose line holds the fragment.
+	public List<string> Tap(string fragment)
+	{
+		var item = Engine.Gui.FirstOrDefault(i => i.ToString().Contains(fragment));
+		Assert.True(item != null, "nothing on screen shows " + fragment);
+		return Do($"tap {item.rect.x + item.rect.width / 2} {item.rect.y + item.rect.height / 2}");
+	}
+
+	// The race scene for a track, with the given truck owned and selected, as Loading starts it.
+	public static Game Race(int map, int car = 0)
+	{
+		var game = new Game();
+		Level.SetCarUnlock(car, 1);
+		Level.SetCar(car);
+		Level.map = map;
+		Application.LoadLevel("proba");
+		game.Do("wait 0.02", "wait 0.02");
+		return game;
+	}
+
+	public static T Find<T>(string name) where T : Component => GameObject.Find(name).GetComponent<T>();
+
+	public static CarControl Truck => Find<CarInput>("Main").getSelectedCar();
+}
