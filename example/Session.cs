@@ -82,6 +82,7 @@ public class Session
 			case "key":
 				Engine.KeysDown.Add((KeyCode)Enum.Parse(typeof(KeyCode), words[1], true));
 				Frame();
+				Frame();
 				break;
 			case "tilt":
 				Engine.Acceleration = new Vector3(Number(1), 0, 0);

@@ -11,10 +11,12 @@ public class Game
 {
 	public readonly Session Session;
 
-	public Game()
+	// A new install, or with newInstall false a new start that keeps the saved game.
+	public Game(bool newInstall = true)
 	{
 		Environment.SetEnvironmentVariable("LANG", "en_US.UTF-8");
-		PlayerPrefs.DeleteAll();
+		if (newInstall)
+			PlayerPrefs.DeleteAll();
 		Session = new Session();
 		Do("wait 0.02");
 	}
