@@ -36,12 +36,15 @@ public class Game
 		return Do($"tap {item.rect.x + item.rect.width / 2} {item.rect.y + item.rect.height / 2}");
 	}
 
-	// The race scene for a track, with the given truck owned and selected, as Loading starts it.
-	public static Game Race(int map, int car = 0)
+	// The race scene for an open track, with the given truck owned and selected, as Loading starts it;
+	// saved changes the saved game first.
+	public static Game Race(int map, int car = 0, Action saved = null)
 	{
 		var game = new Game();
+		saved?.Invoke();
 		Level.SetCarUnlock(car, 1);
 		Level.SetCar(car);
+		Level.UnlockMap(map);
 		Level.map = map;
 		Application.LoadLevel("proba");
 		game.Do("wait 0.02", "wait 0.02");

@@ -33,7 +33,7 @@ namespace UnityEngine
 		// A new start of the game: an empty scene, input and clock. PlayerPrefs stay, as on the phone.
 		public static void Reset()
 		{
-			Objects.Clear();
+			Unload();
 			Resources.Clear();
 			Reports.Clear();
 			Gui.Clear();
@@ -57,7 +57,16 @@ namespace UnityEngine
 		public static void LoadLevel(int index)
 		{
 			PendingLevel = null;
-			foreach (var behaviour in Live())
+			Unload();
+			BuildScene(index);
+			Application.loadedLevel = index;
+			Report("scene " + index + " (" + SceneNames[index] + ") loaded");
+		}
+
+		// Every scene object goes, as when a scene is left.
+		static void Unload()
+		{
+			foreach (var behaviour in Live(null))
 				Send(behaviour, "OnDisable");
 			foreach (var go in Objects)
 			{
@@ -66,9 +75,6 @@ namespace UnityEngine
 				go.components.ForEach(c => c.destroyed = true);
 			}
 			Objects.Clear();
-			BuildScene(index);
-			Application.loadedLevel = index;
-			Report("scene " + index + " (" + SceneNames[index] + ") loaded");
 		}
 
 		public static void Frame()
@@ -112,12 +118,13 @@ namespace UnityEngine
 		static bool IsLive(MonoBehaviour behaviour) =>
 			!behaviour.destroyed && behaviour.enabled && behaviour.gameObject.inScene && behaviour.gameObject.active;
 
-		static List<MonoBehaviour> Live(bool started = true)
+		// The behaviours that get messages; with started null, those not yet started as well.
+		static List<MonoBehaviour> Live(bool? started = true)
 		{
 			var list = new List<MonoBehaviour>();
 			foreach (var go in Objects.ToArray())
 				foreach (var component in go.components.ToArray())
-					if (component is MonoBehaviour behaviour && behaviour.started == started && IsLive(behaviour))
+					if (component is MonoBehaviour behaviour && (started == null || behaviour.started == started) && IsLive(behaviour))
 						list.Add(behaviour);
 			return list;
 		}

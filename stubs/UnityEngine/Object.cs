@@ -8,7 +8,7 @@ namespace UnityEngine
 {
 	public class Object
 	{
-		public string name;
+		public virtual string name { get; set; }
 		internal bool destroyed;
 
 		public static implicit operator bool(Object o) => o != null && !o.destroyed;
@@ -150,6 +150,8 @@ namespace UnityEngine
 	public class Component : Object
 	{
 		public GameObject gameObject;
+
+		public override string name { get => gameObject.name; set => gameObject.name = value; }
 
 		public Transform transform => gameObject.transform;
 
