@@ -46,7 +46,7 @@ namespace UnityEngine
 			Time.time = 0;
 			Time.timeScale = 1;
 			RenderSettings.skybox = null;
-			AdBannerObserver.running = false;
+			AdBannerObserver.Banner = null;
 		}
 
 		public static void Report(string line) => Reports.Add(line);
