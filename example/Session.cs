@@ -93,11 +93,8 @@ public class Session
 				Frame();
 				break;
 			case "wait":
-				for (int i = Math.Max(1, (int)Math.Round(Number(1) / Engine.FrameTime)); i > 0 && !Quit; i--)
-				{
+				for (int i = Math.Max(1, (int)Math.Round(Number(1) / Engine.FrameTime)); i > 0; i--)
 					Frame();
-					Quit |= Engine.Reports.Contains("quit");
-				}
 				break;
 			case "trigger":
 				var target = GameObject.Find(words[1]) ?? throw new ArgumentException("no active object " + words[1]);

@@ -134,6 +134,8 @@ namespace UnityEngine
 			{
 				var made = (Component)component.ShallowCopy();
 				made.gameObject = copy;
+				if (made is MonoBehaviour behaviour)
+					behaviour.started = false;
 				copy.components.Add(made);
 				map[component] = made;
 			}
