@@ -53,5 +53,8 @@ public class Game
 
 	public static T Find<T>(string name) where T : Component => GameObject.Find(name).GetComponent<T>();
 
+	// Whether the menu screen T on "Scripts" is enabled.
+	public static bool On<T>() where T : Behaviour => Find<T>("Scripts").enabled;
+
 	public static CarControl Truck => Find<CarInput>("Main").getSelectedCar();
 }

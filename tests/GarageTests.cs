@@ -3,8 +3,6 @@ using Xunit;
 
 public class GarageTests
 {
-	static bool On<T>() where T : Behaviour => Game.Find<T>("Scripts").enabled;
-
 	// The garage, opened from the map with the given money.
 	static Game Garage(int money)
 	{
@@ -41,7 +39,7 @@ public class GarageTests
 		Assert.Single(game.Shown("\"Unlocked\""));
 		game.Tap("style Accept");
 		Assert.Equal(0, Level.GetCar());
-		Assert.True(On<MapChooser>() && !camera.enabled);
+		Assert.True(Game.On<MapChooser>() && !camera.enabled);
 	}
 
 	[Fact]
@@ -80,7 +78,7 @@ public class GarageTests
 		Assert.Empty(game.Shown("\"Not enough money!\""));
 		game.Tap("style Buy");
 		game.Tap("\"Get Coins\"");
-		Assert.True(On<GetPremium>() && !On<TruckChooser>());
+		Assert.True(Game.On<GetPremium>() && !Game.On<TruckChooser>());
 		Assert.False(Game.Find<Camera>("Garage Camera").enabled);
 	}
 
@@ -112,12 +110,12 @@ public class GarageTests
 		game.Tap("style Right");
 		Assert.Single(game.Shown("\"Csara\""));
 		game.Tap("style Back");
-		Assert.True(On<MapChooser>() && Game.Find<Camera>("MainMenu Camera").enabled);
+		Assert.True(Game.On<MapChooser>() && Game.Find<Camera>("MainMenu Camera").enabled);
 		Assert.NotNull(GameObject.Find("Bimer(Clone)"));
 		game.Tap("style Car");
 		game.Tap("style Left");
 		game.Do("key Escape");
-		Assert.True(On<MapChooser>());
+		Assert.True(Game.On<MapChooser>());
 		Assert.Equal(2, Level.GetCar());
 		Assert.NotNull(GameObject.Find("Bimer(Clone)"));
 	}

@@ -4,8 +4,6 @@ using Xunit;
 
 public class MenuTests
 {
-	static bool On<T>() where T : Behaviour => Game.Find<T>("Scripts").enabled;
-
 	// The map screen of a player who owns the first truck.
 	static Game Map()
 	{
@@ -40,10 +38,10 @@ public class MenuTests
 		game.Do("wait 3");
 		Assert.Contains("open url https://play.google.com/store/apps/details?id=com.example.worldrally", game.Tap("style Rate"));
 		game.Tap("style Options");
-		Assert.True(On<Options>() && !On<MainMenu>());
+		Assert.True(Game.On<Options>() && !Game.On<MainMenu>());
 		game.Do("key Escape");
 		game.Tap("style Play");
-		Assert.True(On<MapChooser>() && !On<MainMenu>());
+		Assert.True(Game.On<MapChooser>() && !Game.On<MainMenu>());
 		game.Do("key Escape");
 		Assert.Contains("quit", game.Tap("style Quit"));
 		Assert.True(game.Session.Quit);
@@ -94,7 +92,7 @@ public class MenuTests
 		Assert.Single(game.Shown("\"Swipe the map to find all the world locations\\nPlease buy your first car!\""));
 		Assert.Empty(game.Shown("style Bubble"));
 		game.Tap("button (360, 240, 80x80) style Car");
-		Assert.True(On<TruckChooser>() && !On<MapChooser>());
+		Assert.True(Game.On<TruckChooser>() && !Game.On<MapChooser>());
 		Assert.True(Game.Find<Camera>("Garage Camera").enabled);
 	}
 
@@ -126,16 +124,16 @@ public class MenuTests
 	{
 		var game = Map();
 		game.Tap("style Money");
-		Assert.True(On<GetPremium>() && !On<MapChooser>());
+		Assert.True(Game.On<GetPremium>() && !Game.On<MapChooser>());
 		game.Do("key Escape");
 		game.Tap("style Car");
-		Assert.True(On<TruckChooser>() && !On<MapChooser>());
+		Assert.True(Game.On<TruckChooser>() && !Game.On<MapChooser>());
 		game.Tap("style Back");
 		game.Tap("style Back");
-		Assert.True(On<MainMenu>() && !On<MapChooser>());
+		Assert.True(Game.On<MainMenu>() && !Game.On<MapChooser>());
 		game.Tap("style Play");
 		game.Do("key Escape");
-		Assert.True(On<MainMenu>() && !On<MapChooser>());
+		Assert.True(Game.On<MainMenu>() && !Game.On<MapChooser>());
 	}
 
 	[Fact]
@@ -170,11 +168,11 @@ public class MenuTests
 		Game.Find<TopTimes>("Scripts").enabled = true;
 		game.Do("wait 0.02");
 		game.Tap("\"Back\"");
-		Assert.True(On<MapChooser>() && !On<TopTimes>());
+		Assert.True(Game.On<MapChooser>() && !Game.On<TopTimes>());
 		Game.Find<MapChooser>("Scripts").enabled = false;
 		Game.Find<TopTimes>("Scripts").enabled = true;
 		game.Do("wait 0.02", "key Escape");
-		Assert.True(On<MapChooser>() && !On<TopTimes>());
+		Assert.True(Game.On<MapChooser>() && !Game.On<TopTimes>());
 	}
 
 	[Fact]
@@ -191,7 +189,7 @@ public class MenuTests
 		game.Tap("\"Gold");
 		Assert.Equal((5000, 0), (Level.GetMoney(), Level.GetPremium()));
 		game.Tap("style Back");
-		Assert.True(On<MapChooser>() && !On<GetPremium>());
+		Assert.True(Game.On<MapChooser>() && !Game.On<GetPremium>());
 	}
 
 	[Fact]
