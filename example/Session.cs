@@ -124,6 +124,9 @@ public class Session
 	void Frame(params Touch[] touches)
 	{
 		Engine.Touches.Clear();
+		// The held finger is finger 0; a tap or a flick is finger 1.
+		for (int i = 0; i < touches.Length; i++)
+			touches[i].fingerId = i + 1;
 		if (finger is Touch held)
 			Engine.Touches.Add(held);
 		Engine.Touches.AddRange(touches);

@@ -47,6 +47,9 @@ public class CarInput : UnityEngine.MonoBehaviour
 	float accValue = 0;
 	
 	float brakeValue = 0;
+
+	// The fingers that pressed the gas and the brake; only their release lets go of them.
+	int accFinger, brakeFinger;
 	
 	float turnValue = 0;
 
@@ -460,13 +463,11 @@ public class CarInput : UnityEngine.MonoBehaviour
 		{
 			snow.transform.position = new Vector3(MainCamera.transform.position.x, MainCamera.transform.position.y + 11.6F, MainCamera.transform.position.z);
 		}
-
-		SendInput(m_Car);	
 	}
 
 	/// <summary>
-	/// Pausing sets timeScale to 0, which stops FixedUpdate and so all input handling until the
-	/// pause menu restores it.
+	/// Pausing sets timeScale to 0, which stops FixedUpdate and, in Update, all input handling until
+	/// the pause menu restores it.
 	/// </summary>
 	public virtual void Back() {
 		Time.timeScale = 0;
@@ -477,6 +478,9 @@ public class CarInput : UnityEngine.MonoBehaviour
 
 	public virtual void Update()
 	{
+		// Touches and keys last one frame, so they are read once a frame, and not while time stops.
+		if(Time.timeScale > 0)
+			SendInput(m_Car);
 	}
 
 	public virtual void SwitchCar(int iDir) {
@@ -543,19 +547,23 @@ public class CarInput : UnityEngine.MonoBehaviour
 
 		foreach (Touch ua in Input.touches)
 		{
-			// Touches are read per touch, but any touch that ends or is cancelled clears both gas
-			// and brake, even a touch on another button.
+			// Touches are read per touch. A touch that ends or is cancelled clears the gas or the
+			// brake only when it is the finger that pressed it, so another finger can tap meanwhile.
 			if(ua.phase == TouchPhase.Began || ua.phase == TouchPhase.Moved)
 				if (accelerate.HitTest(ua.position) && ((Timer)GameObject.Find("Main").GetComponent(typeof(Timer))).start == true)
+				{
 					accValue = 1.0f;
+					accFinger = ua.fingerId;
+				}
 			
 			if(ua.phase == TouchPhase.Ended || ua.phase == TouchPhase.Canceled)
-				if(accelerate != null)
+				if(ua.fingerId == accFinger)
 					accValue = 0;
 			
 			if(ua.phase == TouchPhase.Began || ua.phase == TouchPhase.Moved)
 				if(brake.HitTest(ua.position))
 				{
+					brakeFinger = ua.fingerId;
 					if(((Timer)GameObject.Find("Main").GetComponent(typeof(Timer))).start == true)
 						brakeValue = -1.0f;
 					// Brake lights show only while in forward gear. In reverse the brake button
@@ -568,7 +576,7 @@ public class CarInput : UnityEngine.MonoBehaviour
 				}
 			
 			if(ua.phase == TouchPhase.Ended || ua.phase == TouchPhase.Canceled)
-				if(brake != null)
+				if(ua.fingerId == brakeFinger)
 				{
 					brakeValue = 0;
 					brakeL.light.intensity = 0;

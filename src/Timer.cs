@@ -42,7 +42,8 @@ public class Timer : MonoBehaviour
                     restTime = (int)(beatTime - guiTime2);
                     minutes = restTime / 60;
                     seconds = restTime % 60;
-                    if (restTime == 30)
+                    // Restarting the clip each step of the thirtieth second would stutter it.
+                    if (restTime == 30 && !GameObject.Find("HurryUp").audio.isPlaying)
                         GameObject.Find("HurryUp").audio.Play();
                     if (restTime <= 0)
                     {

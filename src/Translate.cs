@@ -161,16 +161,14 @@ public class Translate : MonoBehaviour
 		}
 		else if (what == "unlocked")
 		{
-			// The "fra" text here is the English word. A translation that matches the source text
-			// is still a non-empty result and cannot be told apart from a missing one.
 			if (lang == "eng") s = "Unlocked";
 			else if (lang == "rom") s = "Deblocat";
 			else if (lang == "ita") s = "Sbloccato";
 			else if (lang == "ger") s = "Entriegelt";
-			else if (lang == "fra") s = "Unlocked";
+			else if (lang == "fra") s = "Débloqué";
 			else if (lang == "jap") s = "ロック解除";
 			else if (lang == "chi") s = "解锁";
-			else if (lang == "arb") s = "مقفلة";
+			else if (lang == "arb") s = "مفتوحة";
 		}
 		else if (what == "upgrade")
 		{
@@ -276,15 +274,13 @@ public class Translate : MonoBehaviour
 		}
 		else if (what == "retry")
 		{
-			// The "chi" entry here reuses the Japanese text followed by three dots, so the key
-			// returns a non-empty value for that code.
 			if (lang == "eng") s = "Retry";
 			else if (lang == "rom") s = "Mai Incearca";
 			else if (lang == "ita") s = "Riprova";
 			else if (lang == "ger") s = "Wiederholen";
 			else if (lang == "fra") s = "Refaire";
 			else if (lang == "jap") s = "リトライ";
-			else if (lang == "chi") s = "リトライ...";
+			else if (lang == "chi") s = "重试";
 			else if (lang == "arb") s = "إعادة المحاولة";
 		}
 		else if (what == "50percent")

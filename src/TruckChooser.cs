@@ -69,6 +69,7 @@ public class TruckChooser : MonoBehaviour
 		
 		// Back to main menu
 		GameObject.Find("Garage Camera").GetComponent<RotateShowroom>().ExitTuning();
+		tuning = false;
 		MainMenu.ChangeCamera();
 		
 		// destroy the currently shown car
@@ -174,6 +175,7 @@ public class TruckChooser : MonoBehaviour
 				
 				// do the camera movements
 				GameObject.Find("Garage Camera").GetComponent<RotateShowroom>().ExitTuning();
+				tuning = false;
 				MainMenu.ChangeCamera();
 				
 				// select the car
@@ -348,8 +350,8 @@ public class TruckChooser : MonoBehaviour
 		
 		// Upgrade tiers run 1 to 3 and only the tier right after the current level can be bought.
 		// Level 0 makes tier 1 buyable, and at level 3 nothing is. Tier i costs GetUpgradePrice(i)
-		// and is paid only if money stays at or above zero.
-		if(tuning)
+		// and is paid only if money stays at or above zero. Browsing on to a car not owned hides them.
+		if(tuning && Level.GetCarUnlock(currentCar) == 1)
 		{
 			// tuning label
 			GUI.Label(new Rect(256,Screen.height-250,252,50),Translate.de("upgrade",Level.GetLang()),GUI.skin.GetStyle("Label"));
@@ -427,6 +429,7 @@ public class TruckChooser : MonoBehaviour
 					
 					// do the camera movements
 					GameObject.Find("Garage Camera").GetComponent<RotateShowroom>().ExitTuning();
+					tuning = false;
 					MainMenu.ChangeCamera();
 					
 					// destroy the currently shown car

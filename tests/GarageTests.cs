@@ -64,6 +64,11 @@ public class GarageTests
 		game.Tap("texture upgrade 2");
 		Assert.Equal((1, 3000), (Level.GetCarLevel(0), Level.GetMoney()));
 		Assert.Single(game.Shown("\"Not enough money!\""));
+		game.Tap("style Right");
+		Assert.Empty(game.Shown("texture upgrade"));
+		game.Tap("style Back");
+		game.Tap("style Car");
+		Assert.Empty(game.Shown("texture upgrade"));
 	}
 
 	[Fact]

@@ -73,6 +73,8 @@ public class RaceTests
 		Assert.Equal(0f, Speed);
 		Assert.Equal(0f, Game.Find<Light>("BrakeLeft").intensity);
 		Assert.False(Game.Find<ParticleSystem>("SmokeLeft").enableEmission);
+		game.Do("hold 700 300", "wait 1", "tap 100 300", "wait 1");
+		Assert.InRange(Speed, 15, 17);
 	}
 
 	[Fact]
@@ -162,6 +164,7 @@ public class RaceTests
 		game.Do("wait 1.5");
 		Assert.True(Game.Find<AudioSource>("HurryUp").isPlaying);
 		game.Do("wait 30");
+		Assert.Equal(1, Game.Find<AudioSource>("HurryUp").plays);
 		Assert.Equal(0f, Time.timeScale);
 		Assert.True(Game.Find<Timer>("Main").finished);
 		Assert.False(Game.Truck.audio.isPlaying);

@@ -19,8 +19,14 @@ namespace UnityEngine
 	public class AudioSource : Behaviour
 	{
 		public bool isPlaying { get; private set; }
+		// Stand-in only, not in Unity: how many times Play started the clip from its beginning.
+		public int plays;
 
-		public void Play() => isPlaying = true;
+		public void Play()
+		{
+			isPlaying = true;
+			plays++;
+		}
 
 		public void Stop() => isPlaying = false;
 	}

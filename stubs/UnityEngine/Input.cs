@@ -11,6 +11,7 @@ namespace UnityEngine
 
 	public struct Touch
 	{
+		public int fingerId;
 		public TouchPhase phase;
 		// Screen pixels, origin at the bottom left.
 		public Vector2 position;
