@@ -85,14 +85,13 @@ public class CarCameras : MonoBehaviour {
 			FixedCameras[m_currentFixedCam++].enabled = false;
 			
 			if (m_currentFixedCam < FixedCameras.Length) {
-				// This is the same as showFixedCams.
-				FixedCameras[m_currentFixedCam].enabled = true && showFixedCams;
+				FixedCameras[m_currentFixedCam].enabled = showFixedCams;
 			} else {
 				m_currentFixedCam = -1;
 			}
 		} else {
 			m_currentFixedCam = 0;
-			FixedCameras[m_currentFixedCam].enabled = true && showFixedCams;
+			FixedCameras[m_currentFixedCam].enabled = showFixedCams;
 		}
 	}
 

@@ -175,81 +175,65 @@ public class CarInput : UnityEngine.MonoBehaviour
 		// Button rects are offsets from the screen centre. Accelerate fills from the centre to the
 		// right, and brake fills from the left edge. Both run from the bottom to 118 px below the
 		// top, leaving that strip for pause, camera and replace.
-		var x = Screen.width/2 - 256;
 		Rect inset = accelerate.pixelInset;
-		inset.x = x;
+		inset.x = Screen.width/2 - 256;
 		accelerate.pixelInset = inset;
-		var y = -Screen.height/2;
 		inset = accelerate.pixelInset;
-		inset.y = y;
+		inset.y = -Screen.height/2;
 		accelerate.pixelInset = inset;
-		var height = Screen.height - 118;
 		inset = accelerate.pixelInset;
-		inset.height = height;
+		inset.height = Screen.height - 118;
 		accelerate.pixelInset = inset;
 		
-		var x2 = -Screen.width/2;
 		inset = brake.pixelInset;
-		inset.x = x2;
+		inset.x = -Screen.width/2;
 		brake.pixelInset = inset;
 
-		var y2 = -Screen.height/2;
 		inset = brake.pixelInset;
-		inset.y = y2;
+		inset.y = -Screen.height/2;
 		brake.pixelInset = inset;
-		var height2 = Screen.height - 118;
 		inset = brake.pixelInset;
-		inset.height = height2;
+		inset.height = Screen.height - 118;
 		brake.pixelInset = inset;
 		
-		var x3 = -Screen.width/2 + 10;
 		inset = pauseButton.pixelInset;
-		inset.x = x3;
+		inset.x = -Screen.width/2 + 10;
 		pauseButton.pixelInset = inset;
 		
-		var y3 = Screen.height/2 - 110;
 		inset = pauseButton.pixelInset;
-		inset.y = y3;
+		inset.y = Screen.height/2 - 110;
 		pauseButton.pixelInset = inset;
 		
-		var x4 = Screen.width/2 - 110;
 		inset = cameraButton.pixelInset;
-		inset.x = x4;
+		inset.x = Screen.width/2 - 110;
 		cameraButton.pixelInset = inset;
 		
-		var y4 = Screen.height/2 - 110;
 		inset = cameraButton.pixelInset;
-		inset.y = y4;
+		inset.y = Screen.height/2 - 110;
 		cameraButton.pixelInset = inset;
 		
-		var x5 = Screen.width/2 - 110;
 		inset = replace.pixelInset;
-		inset.x = x5;
+		inset.x = Screen.width/2 - 110;
 		replace.pixelInset = inset;
 		
-		var y5 = Screen.height/2 - 210;
 		inset = replace.pixelInset;
-		inset.y = y5;
+		inset.y = Screen.height/2 - 210;
 		replace.pixelInset = inset;
 		
-		var x6 = -Screen.width/2 + 80;
 		Vector2 offset = timerText.pixelOffset;
-		offset.x = x6;
+		offset.x = -Screen.width/2 + 80;
 		timerText.pixelOffset = offset;
 		
-		var y6 = Screen.height/2 - 140;
 		offset = timerText.pixelOffset;
-		offset.y = y6;
+		offset.y = Screen.height/2 - 140;
 		timerText.pixelOffset = offset;
 		
-		var x7 = -Screen.width/2 - 10;
 		inset = cupImage.pixelInset;
-		inset.x = x7;
+		inset.x = -Screen.width/2 - 10;
 		cupImage.pixelInset = inset;
 		
-		var y7 = Screen.height/2 - 165;
 		inset = cupImage.pixelInset;
-		inset.y = y7;
+		inset.y = Screen.height/2 - 165;
 		cupImage.pixelInset = inset;
 
 		Speedometer.visible = true;
@@ -297,88 +281,70 @@ public class CarInput : UnityEngine.MonoBehaviour
 		}
 		else if (Level.map > 4 && Level.map <= 8)
 		{
-			var red = 143 / 255f;
 			Color smokeColor = tireSmokeL.particleSystem.startColor;
-			smokeColor.r = red;
+			smokeColor.r = 143 / 255f;
 			tireSmokeL.particleSystem.startColor = smokeColor;
-			var green = 135 / 255f;
 			smokeColor = tireSmokeL.particleSystem.startColor;
-			smokeColor.g = green;
+			smokeColor.g = 135 / 255f;
 			tireSmokeL.particleSystem.startColor = smokeColor;
-			var blue = 116 / 255f;
 			smokeColor = tireSmokeL.particleSystem.startColor;
-			smokeColor.b = blue;
+			smokeColor.b = 116 / 255f;
 			tireSmokeL.particleSystem.startColor = smokeColor;
 
-			red = 143 / 255f;
 			smokeColor = tireSmokeR.particleSystem.startColor;
-			smokeColor.r = red;
+			smokeColor.r = 143 / 255f;
 			tireSmokeR.particleSystem.startColor = smokeColor;
-			green = 135 / 255f;
 			smokeColor = tireSmokeR.particleSystem.startColor;
-			smokeColor.g = green;
+			smokeColor.g = 135 / 255f;
 			tireSmokeR.particleSystem.startColor = smokeColor;
-			blue = 116 / 255f;
 			smokeColor = tireSmokeR.particleSystem.startColor;
-			smokeColor.b = blue;
+			smokeColor.b = 116 / 255f;
 			tireSmokeR.particleSystem.startColor = smokeColor;
 		
 		}
 		else if (Level.map > 8 && Level.map <= 12)
 		{		
-			var red = 251 / 255f;
 			Color smokeColor = tireSmokeL.particleSystem.startColor;
-			smokeColor.r = red;
+			smokeColor.r = 251 / 255f;
 			tireSmokeL.particleSystem.startColor = smokeColor;
-			var green = 246 / 255f;
 			smokeColor = tireSmokeL.particleSystem.startColor;
-			smokeColor.g = green;
+			smokeColor.g = 246 / 255f;
 			tireSmokeL.particleSystem.startColor = smokeColor;
-			var blue = 232 / 255f;
 			smokeColor = tireSmokeL.particleSystem.startColor;
-			smokeColor.b = blue;
+			smokeColor.b = 232 / 255f;
 			tireSmokeL.particleSystem.startColor = smokeColor;
 			
-			red = 251 / 255f;
 			smokeColor = tireSmokeR.particleSystem.startColor;
-			smokeColor.r = red;
+			smokeColor.r = 251 / 255f;
 			tireSmokeR.particleSystem.startColor = smokeColor;
-			green = 246 / 255f;
 			smokeColor = tireSmokeR.particleSystem.startColor;
-			smokeColor.g = green;
+			smokeColor.g = 246 / 255f;
 			tireSmokeR.particleSystem.startColor = smokeColor;
-			blue = 232 / 255f;
 			smokeColor = tireSmokeR.particleSystem.startColor;
-			smokeColor.b = blue;
+			smokeColor.b = 232 / 255f;
 			tireSmokeR.particleSystem.startColor = smokeColor;
 		
 		}
 		else if (Level.map > 12 && Level.map <= 16)
 		{
-			var red = 126 / 255f;
 			Color smokeColor = tireSmokeL.particleSystem.startColor;
-			smokeColor.r = red;
+			smokeColor.r = 126 / 255f;
 			tireSmokeL.particleSystem.startColor = smokeColor;
-			var green = 126 / 255f;
 			smokeColor = tireSmokeL.particleSystem.startColor;
-			smokeColor.g = green;
+			smokeColor.g = 126 / 255f;
 			tireSmokeL.particleSystem.startColor = smokeColor;
-			var blue = 126 / 255f;
 			smokeColor = tireSmokeL.particleSystem.startColor;
-			smokeColor.b = blue;
+			smokeColor.b = 126 / 255f;
 			tireSmokeL.particleSystem.startColor = smokeColor;
 			
-			red = 126 / 255f;
 			smokeColor = tireSmokeR.particleSystem.startColor;
-			smokeColor.r = red;
+			smokeColor.r = 126 / 255f;
 			tireSmokeR.particleSystem.startColor = smokeColor;
-			green = 126 / 255f;
 			smokeColor = tireSmokeR.particleSystem.startColor;
-			smokeColor.g = green;
+			smokeColor.g = 126 / 255f;
 			tireSmokeR.particleSystem.startColor = smokeColor;
-			blue = 126 / 255f;
 			smokeColor = tireSmokeR.particleSystem.startColor;
-			smokeColor.b = blue;
+			smokeColor.b = 126 / 255f;
 			tireSmokeR.particleSystem.startColor = smokeColor;
 			
 		}	
@@ -442,9 +408,8 @@ public class CarInput : UnityEngine.MonoBehaviour
 				if(time2 > TrackTimes.GetTime(Level.map, 0))
 				{
 					currentCup = -1;
-					var x = -Screen.width;
 					Rect inset = cupImage.pixelInset;
-					inset.x = x;
+					inset.x = -Screen.width;
 					cupImage.pixelInset = inset;
 				}
 			}
@@ -614,9 +579,8 @@ public class CarInput : UnityEngine.MonoBehaviour
 					
 					// This resets the car's roll to zero, which rights a flipped truck without
 					// changing its heading or position.
-					var x = 0;
 					Vector3 tempAngles = Cars[m_currentCar].transform.eulerAngles;
-					tempAngles.z = x;
+					tempAngles.z = 0;
 					Cars[m_currentCar].transform.eulerAngles = tempAngles;
 				}
 			
@@ -630,12 +594,9 @@ public class CarInput : UnityEngine.MonoBehaviour
 		}
 
 		// Process input from the gamepad and send to the car.
-		Vector3 ForwardVector3 = Vector3.zero;
 		// Tilt steering is device x acceleration scaled by the saved sensitivity option. It is
 		// clamped to -1..1 below, so a high sensitivity saturates with less tilt.
-		ForwardVector3.x = Input.acceleration.x * sensitivity;
-		
-		turnValue = ForwardVector3.x;
+		turnValue = Input.acceleration.x * sensitivity;
 		
 		var steer  = Mathf.Clamp(turnValue, -1, 1);
 		var accel  = Mathf.Clamp(accValue, 0, 1);

@@ -19,7 +19,7 @@ public class MainMenu : UnityEngine.MonoBehaviour
         UnityEngine.GameObject.Find("Garage Camera").camera.enabled = false;
         UnityEngine.GameObject.Find("MainMenu Camera").camera.enabled = true;
         Level.FirstTime();
-        UnityEngine.AudioListener.volume = (float)1;
+        UnityEngine.AudioListener.volume = 1;
         if (Level.GetPremium() == 0)
             ((Tester)this.GetComponent(typeof(Tester))).enabled = true;
         UnityEngine.Screen.sleepTimeout = -1;
@@ -29,8 +29,8 @@ public class MainMenu : UnityEngine.MonoBehaviour
     {
         if (!this.done)
         {
-            this.logoPos = (int)UnityEngine.Mathf.Lerp((float)-180, (float)20, UnityEngine.Time.time / 2);
-            this.lineHeight = UnityEngine.Mathf.Lerp((float)UnityEngine.Screen.height, (float)(UnityEngine.Screen.height - 80), UnityEngine.Time.time / 1);
+            this.logoPos = (int)UnityEngine.Mathf.Lerp(-180, 20, UnityEngine.Time.time / 2);
+            this.lineHeight = UnityEngine.Mathf.Lerp(UnityEngine.Screen.height, UnityEngine.Screen.height - 80, UnityEngine.Time.time / 1);
             if (this.logoPos == 20 && this.lineHeight==UnityEngine.Screen.height-80)
                 this.done = true;
         }
@@ -48,8 +48,8 @@ public class MainMenu : UnityEngine.MonoBehaviour
         for (counter = 0; counter < UnityEngine.Screen.width; counter += 80)
             UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(counter, UnityEngine.Screen.height - 80, 80, 80), this.backgroundTexture);
         UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(UnityEngine.Screen.width / 2 - splashWidth / 2, this.logoPos, splashWidth, splashHeight), this.logo);
-        float butWidth = (float)80;
-        float butHeight = (float)80;
+        float butWidth = 80;
+        float butHeight = 80;
         float width = UnityEngine.Screen.width / 8;
         if (UnityEngine.GUI.Button(new UnityEngine.Rect(width * 1 - butWidth / 2, this.lineHeight, butWidth, butHeight), UnityEngine.GUIContent.none, UnityEngine.GUI.skin.GetStyle("Play")))
         {

@@ -316,10 +316,8 @@ public class MapChooser : MonoBehaviour
 
 	public virtual void Update()
 	{
-		Touch[] array = Input.touches;
-		for (int i = 0; i < array.Length; i++)
+		foreach (Touch touch in Input.touches)
 		{
-			Touch touch = array[i];
 			// Only Moved frames pan the map. The Ended check makes no difference here.
 			if (touch.phase != TouchPhase.Ended && touch.phase == TouchPhase.Moved)
 			{
@@ -373,8 +371,6 @@ public class MapChooser : MonoBehaviour
 		{
 			text2 = "0" + text2;
 		}
-		string text3 = text + ":";
-		string text4 = text2;
-		return text3 + text4;
+		return text + ":" + text2;
 	}
 }

@@ -18,25 +18,22 @@ public class MoveTrack : MonoBehaviour
 	{
 		if (pieceForward == 2)
 		{
-			float num = piece1.transform.position.x - 277.3958f;
 			Vector3 vector = piece1.transform.position;
-			vector.x = num;
+			vector.x -= 277.3958f;
 			piece1.transform.position = vector;
 			pieceForward = 1;
 		}
 		else
 		{
-			float num2 = piece2.transform.position.x - 277.3958f;
 			Vector3 vector2 = piece2.transform.position;
-			vector2.x = num2;
+			vector2.x -= 277.3958f;
 			piece2.transform.position = vector2;
 			pieceForward = 2;
 		}
 		// The trigger moves half a piece length along -x, so it lands where the next swap should
 		// happen.
-		float num3 = transform.position.x - 138.6979f;
 		Vector3 vector3 = transform.position;
-		vector3.x = num3;
+		vector3.x -= 138.6979f;
 		transform.position = vector3;
 	}
 }

@@ -18,7 +18,6 @@ public class PauseMenu : MonoBehaviour
 
 	public virtual void OnGUI()
 	{
-		CarInput carInput = GameObject.Find("Main").GetComponent(typeof(CarInput)) as CarInput;
 		GUI.skin = mySkin;
 		// The 327x327 panel is centered. Rows sit at 1.5, 3, 5 and 7 eighths of its height, which
 		// gives centers about 61, 123, 204 and 286 px from its top.

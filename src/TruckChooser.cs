@@ -65,8 +65,6 @@ public class TruckChooser : MonoBehaviour
 	public virtual void Back()
 	{
 
-		bool trueC = true ;
-		
 		// Back to main menu
 		GameObject.Find("Garage Camera").GetComponent<RotateShowroom>().ExitTuning();
 		tuning = false;
@@ -76,7 +74,7 @@ public class TruckChooser : MonoBehaviour
 		Destroy(car);
 		
 		// check for temporary car change
-		if(GameObject.Find("Scripts").GetComponent<MapChooser>().noCar == trueC && Level.GetCarUnlock(currentCar) == 1)
+		if(GameObject.Find("Scripts").GetComponent<MapChooser>().noCar && Level.GetCarUnlock(currentCar) == 1)
 		{
 			// set the temp value to false
 			GameObject.Find("Scripts").GetComponent<MapChooser>().noCar = false;
@@ -107,8 +105,6 @@ public class TruckChooser : MonoBehaviour
 	
 	public virtual void OnGUI()
 	{
-		
-		bool trueC = true ;
 		
 		// set the skin
 		GUI.skin = mySkin;
@@ -436,7 +432,7 @@ public class TruckChooser : MonoBehaviour
 					Destroy(car);
 					
 					// check for temporary car change
-					if(GameObject.Find("Scripts").GetComponent<MapChooser>().noCar == trueC && Level.GetCarUnlock(currentCar) == 1)
+					if(GameObject.Find("Scripts").GetComponent<MapChooser>().noCar && Level.GetCarUnlock(currentCar) == 1)
 					{
 						// set the temp value to false
 						GameObject.Find("Scripts").GetComponent<MapChooser>().noCar = false;
