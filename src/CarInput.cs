@@ -510,25 +510,25 @@ public class CarInput : UnityEngine.MonoBehaviour
 		if (Input.GetKeyDown(KeyCode.Escape))
 			Back();
 
-		foreach (Touch ua in Input.touches)
+		foreach (Touch touch in Input.touches)
 		{
 			// Touches are read per touch. A touch that ends or is cancelled clears the gas or the
 			// brake only when it is the finger that pressed it, so another finger can tap meanwhile.
-			if(ua.phase == TouchPhase.Began || ua.phase == TouchPhase.Moved)
-				if (accelerate.HitTest(ua.position) && ((Timer)GameObject.Find("Main").GetComponent(typeof(Timer))).start == true)
+			if(touch.phase == TouchPhase.Began || touch.phase == TouchPhase.Moved)
+				if (accelerate.HitTest(touch.position) && ((Timer)GameObject.Find("Main").GetComponent(typeof(Timer))).start == true)
 				{
 					accValue = 1.0f;
-					accFinger = ua.fingerId;
+					accFinger = touch.fingerId;
 				}
 			
-			if(ua.phase == TouchPhase.Ended || ua.phase == TouchPhase.Canceled)
-				if(ua.fingerId == accFinger)
+			if(touch.phase == TouchPhase.Ended || touch.phase == TouchPhase.Canceled)
+				if(touch.fingerId == accFinger)
 					accValue = 0;
 			
-			if(ua.phase == TouchPhase.Began || ua.phase == TouchPhase.Moved)
-				if(brake.HitTest(ua.position))
+			if(touch.phase == TouchPhase.Began || touch.phase == TouchPhase.Moved)
+				if(brake.HitTest(touch.position))
 				{
-					brakeFinger = ua.fingerId;
+					brakeFinger = touch.fingerId;
 					if(((Timer)GameObject.Find("Main").GetComponent(typeof(Timer))).start == true)
 						brakeValue = -1.0f;
 					// Brake lights show only while in forward gear. In reverse the brake button
@@ -540,39 +540,39 @@ public class CarInput : UnityEngine.MonoBehaviour
 					}
 				}
 			
-			if(ua.phase == TouchPhase.Ended || ua.phase == TouchPhase.Canceled)
-				if(ua.fingerId == brakeFinger)
+			if(touch.phase == TouchPhase.Ended || touch.phase == TouchPhase.Canceled)
+				if(touch.fingerId == brakeFinger)
 				{
 					brakeValue = 0;
 					brakeL.light.intensity = 0;
 					brakeR.light.intensity = 0;
 				}
 			
-			if(ua.phase == TouchPhase.Began)
-				if (pauseButton.HitTest(ua.position))
+			if(touch.phase == TouchPhase.Began)
+				if (pauseButton.HitTest(touch.position))
 				{
 					(GameObject.Find("Main").GetComponent(typeof(PauseMenu)) as PauseMenu).canPressBack = true;
 					Back();
 				}
 			
-			if(ua.phase == TouchPhase.Began)
-				if (cameraButton.HitTest(ua.position)) {
+			if(touch.phase == TouchPhase.Began)
+				if (cameraButton.HitTest(touch.position)) {
 					Color buttonColor = cameraButton.color;
 					buttonColor.a = 0.8f;
 					cameraButton.color = buttonColor;
 					MainCamera.Next();
 				}
 				
-			if(ua.phase == TouchPhase.Ended)
-				if (cameraButton.HitTest(ua.position))
+			if(touch.phase == TouchPhase.Ended)
+				if (cameraButton.HitTest(touch.position))
 				{
 					Color buttonColor = cameraButton.color;
 					buttonColor.a = defaultAlpha;
 					cameraButton.color = buttonColor;
 				}
 			
-			if(ua.phase == TouchPhase.Began)
-				if (replace.HitTest(ua.position)) {
+			if(touch.phase == TouchPhase.Began)
+				if (replace.HitTest(touch.position)) {
 					Color buttonColor = replace.color;
 					buttonColor.a = 0.8f;
 					replace.color = buttonColor;
@@ -584,8 +584,8 @@ public class CarInput : UnityEngine.MonoBehaviour
 					Cars[m_currentCar].transform.eulerAngles = tempAngles;
 				}
 			
-			if(ua.phase == TouchPhase.Ended)
-				if (replace.HitTest(ua.position))
+			if(touch.phase == TouchPhase.Ended)
+				if (replace.HitTest(touch.position))
 				{
 					Color buttonColor = replace.color;
 					buttonColor.a = defaultAlpha;

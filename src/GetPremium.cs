@@ -57,15 +57,15 @@ public class GetPremium : MonoBehaviour
 		{
 			GUI.DrawTexture(new Rect(i, Screen.height - 80, 80, 80), backgroundTexture);
 		}
-		float num = 80;
-		float num2 = 80;
-		float num3 = Screen.height - num2;
+		float butWidth = 80;
+		float butHeight = 80;
+		float lineHeight = Screen.height - butHeight;
 		if (Input.GetKeyDown(KeyCode.Escape))
 		{
 			MainMenu.ButtonSound();
 			Back();
 		}
-		if (GUI.Button(new Rect(30, num3, num, num2), string.Empty, GUI.skin.GetStyle("Back")))
+		if (GUI.Button(new Rect(30, lineHeight, butWidth, butHeight), string.Empty, GUI.skin.GetStyle("Back")))
 		{
 			MainMenu.ButtonSound();
 			Back();

@@ -81,10 +81,10 @@ public class MapChooser : MonoBehaviour
 	public virtual void OnGUI()
 	{
 		GUI.skin = mySkin;
-		// Square size of the bottom-bar buttons; num3 is the row they sit on.
-		float num = 80;
-		float num2 = 80;
-		float num3 = Screen.height - num2;
+		// Square size of the bottom-bar buttons; lineHeight is the row they sit on.
+		float butWidth = 80;
+		float butHeight = 80;
+		float lineHeight = Screen.height - butHeight;
 		// While no car is owned, the region bubbles are hidden. The overlay below sets noCar back
 		// to true whenever the car id is -1.
 		if (Level.GetCar() >= 0)
@@ -157,7 +157,7 @@ public class MapChooser : MonoBehaviour
 			noCar = true;
 			GUI.Box(new Rect(Screen.width / 2 - 275, Screen.height / 2 - 80, 600, 180), string.Empty);
 			GUI.Label(new Rect(Screen.width / 2 - 260, Screen.height / 2 - 100, 550, 140), Translate.de("swipe", Level.GetLang()) + "\r\n" + Translate.de("buyfirstcar", Level.GetLang()));
-			if (GUI.Button(new Rect((Screen.width / 2) - (num / 2), Screen.height / 2, num, num2), string.Empty, GUI.skin.GetStyle("Car")))
+			if (GUI.Button(new Rect((Screen.width / 2) - (butWidth / 2), Screen.height / 2, butWidth, butHeight), string.Empty, GUI.skin.GetStyle("Car")))
 			{
 				MainMenu.ButtonSound();
 				zoneActive = false;
@@ -173,18 +173,18 @@ public class MapChooser : MonoBehaviour
 			MainMenu.ButtonSound();
 			Back();
 		}
-		if (GUI.Button(new Rect(30, num3, num, num2), string.Empty, GUI.skin.GetStyle("Back")))
+		if (GUI.Button(new Rect(30, lineHeight, butWidth, butHeight), string.Empty, GUI.skin.GetStyle("Back")))
 		{
 			MainMenu.ButtonSound();
 			Back();
 		}
-		if (GUI.Button(new Rect(Screen.width - (num * 2) - 20, num3, num, num2), string.Empty, GUI.skin.GetStyle("Money")))
+		if (GUI.Button(new Rect(Screen.width - (butWidth * 2) - 20, lineHeight, butWidth, butHeight), string.Empty, GUI.skin.GetStyle("Money")))
 		{
 			MainMenu.ButtonSound();
 			GetComponent<MapChooser>().enabled = false;
 			GetComponent<GetPremium>().enabled = true;
 		}
-		if (GUI.Button(new Rect(Screen.width - num - 10, num3, num, num2), string.Empty, GUI.skin.GetStyle("Car")))
+		if (GUI.Button(new Rect(Screen.width - butWidth - 10, lineHeight, butWidth, butHeight), string.Empty, GUI.skin.GetStyle("Car")))
 		{
 			zoneActive = false;
 			MainMenu.ButtonSound();
@@ -195,7 +195,7 @@ public class MapChooser : MonoBehaviour
 		}
 		GUI.DrawTexture(new Rect(10, Screen.height - 228, 128, 128), swipe);
 		// Progress and money are read again on every OnGUI pass, so the bar stays current.
-		GUI.Label(new Rect(Screen.width / 2 - 200, num3, 400, num2), Translate.de("progress", Level.GetLang()) + ": " + Level.GetProgress() + "%  " + Translate.de("money", Level.GetLang()) + ": " + Level.GetMoney() + "$");
+		GUI.Label(new Rect(Screen.width / 2 - 200, lineHeight, 400, butHeight), Translate.de("progress", Level.GetLang()) + ": " + Level.GetProgress() + "%  " + Translate.de("money", Level.GetLang()) + ": " + Level.GetMoney() + "$");
 		// Region z owns tracks (z-1)*4+1 to (z-1)*4+4. Zone 3 gives tracks 9-12. The tracks
 		// texture array is zero-based, so track 9 uses tracks[8].
 		if (zoneActive)
@@ -206,8 +206,8 @@ public class MapChooser : MonoBehaviour
 				MainMenu.ButtonSound();
 				zoneActive = false;
 			}
-			int num6 = 180;
-			int num7 = 180;
+			int trackWidth = 180;
+			int trackHeight = 180;
 			// zone is 1-6 only while zoneActive is set. With zone 0 the track ids would fall to
 			// -3..0.
 			if (zone == 1)
@@ -238,7 +238,7 @@ public class MapChooser : MonoBehaviour
 			{
 				// Choosing a track only sets Level.map and hands control to Loading. The scene
 				// load itself happens there.
-				if (GUI.Button(new Rect((Screen.width / 2) - 390, (Screen.height / 2) - (num7 / 2) + 10, num6, num7), tracks[(zone - 1) * 4], GUI.skin.GetStyle("ButtonNoBg")))
+				if (GUI.Button(new Rect((Screen.width / 2) - 390, (Screen.height / 2) - (trackHeight / 2) + 10, trackWidth, trackHeight), tracks[(zone - 1) * 4], GUI.skin.GetStyle("ButtonNoBg")))
 				{
 					Level.map = ((zone - 1) * 4) + 1;
 					GetComponent<MapChooser>().enabled = false;
@@ -248,18 +248,18 @@ public class MapChooser : MonoBehaviour
 				// below timeCups.Length.
 				if (TrackMedals.GetMedalForTrack(((zone - 1) * 4) + 1) != -1)
 				{
-					GUI.DrawTexture(new Rect((Screen.width / 2) - 390, (Screen.height / 2) - (num7 / 2) + 10, 50, 50), timeCups[TrackMedals.GetMedalForTrack(((zone - 1) * 4) + 1)]);
+					GUI.DrawTexture(new Rect((Screen.width / 2) - 390, (Screen.height / 2) - (trackHeight / 2) + 10, 50, 50), timeCups[TrackMedals.GetMedalForTrack(((zone - 1) * 4) + 1)]);
 				}
-				GUI.Label(new Rect((Screen.width / 2) - 390, (Screen.height / 2) - (num7 / 2) + 150, 80, 30), ConvertTime(((zone - 1) * 4) + 1));
+				GUI.Label(new Rect((Screen.width / 2) - 390, (Screen.height / 2) - (trackHeight / 2) + 150, 80, 30), ConvertTime(((zone - 1) * 4) + 1));
 			}
 			else
 			{
 				// Locked tracks are drawn as a plain texture, so they cannot be clicked.
-				GUI.DrawTexture(new Rect((Screen.width / 2) - 390, (Screen.height / 2) - (num7 / 2) + 10, num6, num7), locked);
+				GUI.DrawTexture(new Rect((Screen.width / 2) - 390, (Screen.height / 2) - (trackHeight / 2) + 10, trackWidth, trackHeight), locked);
 			}
 			if (Level.GetUnlockedMap(((zone - 1) * 4) + 2) == 1)
 			{
-				if (GUI.Button(new Rect((Screen.width / 2) - 190, (Screen.height / 2) - (num7 / 2) + 10, num6, num7), tracks[((zone - 1) * 4) + 1], GUI.skin.GetStyle("ButtonNoBg")))
+				if (GUI.Button(new Rect((Screen.width / 2) - 190, (Screen.height / 2) - (trackHeight / 2) + 10, trackWidth, trackHeight), tracks[((zone - 1) * 4) + 1], GUI.skin.GetStyle("ButtonNoBg")))
 				{
 					Level.map = ((zone - 1) * 4) + 2;
 					GetComponent<MapChooser>().enabled = false;
@@ -267,17 +267,17 @@ public class MapChooser : MonoBehaviour
 				}
 				if (TrackMedals.GetMedalForTrack(((zone - 1) * 4) + 2) != -1)
 				{
-					GUI.DrawTexture(new Rect((Screen.width / 2) - 190, (Screen.height / 2) - (num7 / 2) + 10, 50, 50), timeCups[TrackMedals.GetMedalForTrack(((zone - 1) * 4) + 2)]);
+					GUI.DrawTexture(new Rect((Screen.width / 2) - 190, (Screen.height / 2) - (trackHeight / 2) + 10, 50, 50), timeCups[TrackMedals.GetMedalForTrack(((zone - 1) * 4) + 2)]);
 				}
-				GUI.Label(new Rect((Screen.width / 2) - 190, (Screen.height / 2) - (num7 / 2) + 150, 80, 30), ConvertTime(((zone - 1) * 4) + 2));
+				GUI.Label(new Rect((Screen.width / 2) - 190, (Screen.height / 2) - (trackHeight / 2) + 150, 80, 30), ConvertTime(((zone - 1) * 4) + 2));
 			}
 			else
 			{
-				GUI.DrawTexture(new Rect((Screen.width / 2) - 190, (Screen.height / 2) - (num7 / 2) + 10, num6, num7), locked);
+				GUI.DrawTexture(new Rect((Screen.width / 2) - 190, (Screen.height / 2) - (trackHeight / 2) + 10, trackWidth, trackHeight), locked);
 			}
 			if (Level.GetUnlockedMap(((zone - 1) * 4) + 3) == 1)
 			{
-				if (GUI.Button(new Rect((Screen.width / 2) + 10, (Screen.height / 2) - (num7 / 2) + 10, num6, num7), tracks[((zone - 1) * 4) + 2], GUI.skin.GetStyle("ButtonNoBg")))
+				if (GUI.Button(new Rect((Screen.width / 2) + 10, (Screen.height / 2) - (trackHeight / 2) + 10, trackWidth, trackHeight), tracks[((zone - 1) * 4) + 2], GUI.skin.GetStyle("ButtonNoBg")))
 				{
 					Level.map = ((zone - 1) * 4) + 3;
 					GetComponent<MapChooser>().enabled = false;
@@ -285,17 +285,17 @@ public class MapChooser : MonoBehaviour
 				}
 				if (TrackMedals.GetMedalForTrack(((zone - 1) * 4) + 3) != -1)
 				{
-					GUI.DrawTexture(new Rect((Screen.width / 2) + 10, (Screen.height / 2) - (num7 / 2) + 10, 50, 50), timeCups[TrackMedals.GetMedalForTrack(((zone - 1) * 4) + 3)]);
+					GUI.DrawTexture(new Rect((Screen.width / 2) + 10, (Screen.height / 2) - (trackHeight / 2) + 10, 50, 50), timeCups[TrackMedals.GetMedalForTrack(((zone - 1) * 4) + 3)]);
 				}
-				GUI.Label(new Rect((Screen.width / 2) + 10, (Screen.height / 2) - (num7 / 2) + 150, 80, 30), ConvertTime(((zone - 1) * 4) + 3));
+				GUI.Label(new Rect((Screen.width / 2) + 10, (Screen.height / 2) - (trackHeight / 2) + 150, 80, 30), ConvertTime(((zone - 1) * 4) + 3));
 			}
 			else
 			{
-				GUI.DrawTexture(new Rect((Screen.width / 2) + 10, (Screen.height / 2) - (num7 / 2) + 10, num6, num7), locked);
+				GUI.DrawTexture(new Rect((Screen.width / 2) + 10, (Screen.height / 2) - (trackHeight / 2) + 10, trackWidth, trackHeight), locked);
 			}
 			if (Level.GetUnlockedMap(((zone - 1) * 4) + 4) == 1)
 			{
-				if (GUI.Button(new Rect((Screen.width / 2) + 210, (Screen.height / 2) - (num7 / 2) + 10, num6, num7), tracks[((zone - 1) * 4) + 3], GUI.skin.GetStyle("ButtonNoBg")))
+				if (GUI.Button(new Rect((Screen.width / 2) + 210, (Screen.height / 2) - (trackHeight / 2) + 10, trackWidth, trackHeight), tracks[((zone - 1) * 4) + 3], GUI.skin.GetStyle("ButtonNoBg")))
 				{
 					Level.map = ((zone - 1) * 4) + 4;
 					GetComponent<MapChooser>().enabled = false;
@@ -303,13 +303,13 @@ public class MapChooser : MonoBehaviour
 				}
 				if (TrackMedals.GetMedalForTrack(((zone - 1) * 4) + 4) != -1)
 				{
-					GUI.DrawTexture(new Rect((Screen.width / 2) + 210, (Screen.height / 2) - (num7 / 2) + 10, 50, 50), timeCups[TrackMedals.GetMedalForTrack(((zone - 1) * 4) + 4)]);
+					GUI.DrawTexture(new Rect((Screen.width / 2) + 210, (Screen.height / 2) - (trackHeight / 2) + 10, 50, 50), timeCups[TrackMedals.GetMedalForTrack(((zone - 1) * 4) + 4)]);
 				}
-				GUI.Label(new Rect((Screen.width / 2) + 210, (Screen.height / 2) - (num7 / 2) + 150, 80, 30), ConvertTime(((zone - 1) * 4) + 4));
+				GUI.Label(new Rect((Screen.width / 2) + 210, (Screen.height / 2) - (trackHeight / 2) + 150, 80, 30), ConvertTime(((zone - 1) * 4) + 4));
 			}
 			else
 			{
-				GUI.DrawTexture(new Rect((Screen.width / 2) + 210, (Screen.height / 2) - (num7 / 2) + 10, num6, num7), locked);
+				GUI.DrawTexture(new Rect((Screen.width / 2) + 210, (Screen.height / 2) - (trackHeight / 2) + 10, trackWidth, trackHeight), locked);
 			}
 		}
 	}
@@ -362,15 +362,15 @@ public class MapChooser : MonoBehaviour
 	/// </summary>
 	public virtual string ConvertTime(int track)
 	{
-		int num = TrackTimes.GetTopTimeOnTrack(track);
-		int num2 = num / 60;
-		int num3 = num % 60;
-		string text = num2.ToString();
-		string text2 = num3.ToString();
-		if (num3 < 10)
+		int topTime = TrackTimes.GetTopTimeOnTrack(track);
+		int minutes = topTime / 60;
+		int seconds = topTime % 60;
+		string minutesText = minutes.ToString();
+		string secondsText = seconds.ToString();
+		if (seconds < 10)
 		{
-			text2 = "0" + text2;
+			secondsText = "0" + secondsText;
 		}
-		return text + ":" + text2;
+		return minutesText + ":" + secondsText;
 	}
 }

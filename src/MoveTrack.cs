@@ -18,22 +18,22 @@ public class MoveTrack : MonoBehaviour
 	{
 		if (pieceForward == 2)
 		{
-			Vector3 vector = piece1.transform.position;
-			vector.x -= 277.3958f;
-			piece1.transform.position = vector;
+			Vector3 piecePosition = piece1.transform.position;
+			piecePosition.x -= 277.3958f;
+			piece1.transform.position = piecePosition;
 			pieceForward = 1;
 		}
 		else
 		{
-			Vector3 vector2 = piece2.transform.position;
-			vector2.x -= 277.3958f;
-			piece2.transform.position = vector2;
+			Vector3 piecePosition = piece2.transform.position;
+			piecePosition.x -= 277.3958f;
+			piece2.transform.position = piecePosition;
 			pieceForward = 2;
 		}
 		// The trigger moves half a piece length along -x, so it lands where the next swap should
 		// happen.
-		Vector3 vector3 = transform.position;
-		vector3.x -= 138.6979f;
-		transform.position = vector3;
+		Vector3 triggerPosition = transform.position;
+		triggerPosition.x -= 138.6979f;
+		transform.position = triggerPosition;
 	}
 }

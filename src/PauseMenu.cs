@@ -23,19 +23,19 @@ public class PauseMenu : MonoBehaviour
 		// gives centers about 61, 123, 204 and 286 px from its top.
 		Rect rect = new Rect(Screen.width / 2 - (327 / 2), Screen.height / 2 - (327 / 2), 327, 327);
 		GUI.DrawTexture(rect, background);
-		float num = 200;
-		float num2 = 60;
-		float num3 = rect.height / 8;
-		GUI.Box(new Rect((rect.width / 2) - (num / 2) + rect.x, (num3 * 1.5f) - (num2 / 2) + rect.y, num, num2 / 1.5f), Translate.de("pause", Level.GetLang()));
+		float butWidth = 200;
+		float butHeight = 60;
+		float eighth = rect.height / 8;
+		GUI.Box(new Rect((rect.width / 2) - (butWidth / 2) + rect.x, (eighth * 1.5f) - (butHeight / 2) + rect.y, butWidth, butHeight / 1.5f), Translate.de("pause", Level.GetLang()));
 		if (Input.GetKeyDown(KeyCode.Escape) && canPressBack)
 		{
 			Back();
 		}
-		if (GUI.Button(new Rect((rect.width / 2) - (num / 2) + rect.x, (num3 * 3) - (num2 / 2) + rect.y, num, num2), Translate.de("resume", Level.GetLang())))
+		if (GUI.Button(new Rect((rect.width / 2) - (butWidth / 2) + rect.x, (eighth * 3) - (butHeight / 2) + rect.y, butWidth, butHeight), Translate.de("resume", Level.GetLang())))
 		{
 			Back();
 		}
-		if (GUI.Button(new Rect((rect.width / 2) - (num / 2) + rect.x, (num3 * 5) - (num2 / 2) + rect.y, num, num2), Translate.de("restart", Level.GetLang())))
+		if (GUI.Button(new Rect((rect.width / 2) - (butWidth / 2) + rect.x, (eighth * 5) - (butHeight / 2) + rect.y, butWidth, butHeight), Translate.de("restart", Level.GetLang())))
 		{
 			GameObject.Find("Main").GetComponent<CarInput>().StopSound(false);
 			// Time.timeScale carries over into the next scene, so it is set back to 1 before
@@ -43,7 +43,7 @@ public class PauseMenu : MonoBehaviour
 			Time.timeScale = 1;
 			Application.LoadLevel(Application.loadedLevel);
 		}
-		if (GUI.Button(new Rect((rect.width / 2) - (num / 2) + rect.x, (num3 * 7) - (num2 / 2) + rect.y, num, num2), Translate.de("mainmenu", Level.GetLang())))
+		if (GUI.Button(new Rect((rect.width / 2) - (butWidth / 2) + rect.x, (eighth * 7) - (butHeight / 2) + rect.y, butWidth, butHeight), Translate.de("mainmenu", Level.GetLang())))
 		{
 			Time.timeScale = 1;
 			Application.LoadLevel(0);

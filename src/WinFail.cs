@@ -44,8 +44,8 @@ public class WinFail : MonoBehaviour
 		GUI.DrawTexture(box,background);
 		
 		// disable input
-		var gui = GameObject.Find("Main").GetComponent(typeof(CarInput)) as CarInput;
-		gui.DisableGui(false);
+		var carInput = GameObject.Find("Main").GetComponent(typeof(CarInput)) as CarInput;
+		carInput.DisableGui(false);
 		
 		float bWidth = 180;
 		float bHeight = 45;
@@ -68,14 +68,14 @@ public class WinFail : MonoBehaviour
 					float time = GameObject.Find("Main").GetComponent<Timer>().guiTime2;
 				
 					// store the medal times
-					var goldTime = TrackTimes.GetTime(Level.map,0);
+					var bronzeTime = TrackTimes.GetTime(Level.map,0);
 					// Index 0 is the slowest passing time, and a time at or above it loses. With
 					// limits 90/75/60, a time of 80 pays 2000 with medal 0, 70 pays 3500 with
 					// medal 1, and 55 pays 5000 with medal 2.
 					var silverTime = TrackTimes.GetTime(Level.map,1);
 					// A stored top time of 0 counts as none. The new time is truncated to an int
 					// when saved.
-					var bronzeTime = TrackTimes.GetTime(Level.map,2);
+					var goldTime = TrackTimes.GetTime(Level.map,2);
 					
 					
 					// check if the players' time is better than the top time
@@ -86,13 +86,13 @@ public class WinFail : MonoBehaviour
 				
 					// check results
 					// fail
-					if(time >= goldTime)
+					if(time >= bronzeTime)
 					{
 						// show you lost
 						message = "You Lost!";
 					}
 					// bronze
-					else if(time <= goldTime && time > silverTime)
+					else if(time <= bronzeTime && time > silverTime)
 					{
 						print("Bronze");
 						
@@ -109,7 +109,7 @@ public class WinFail : MonoBehaviour
 						Level.UnlockMap(Level.map+1);
 					}
 					// silver
-					else if(time <= silverTime && time > bronzeTime)
+					else if(time <= silverTime && time > goldTime)
 					{
 						// player money after winning - new track
 						moneyWin = 3500;
