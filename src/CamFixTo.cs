@@ -13,8 +13,6 @@ public class CamFixTo : MonoBehaviour {
 	public float wheelRotationSmooth;
 	public float wheelVelocity;
 	
-	public virtual void Main(){}
-	
 	/// <summary>
 	/// Runs after Update, so the head anchor Pos has already moved for this frame. Pos must be set,
 	/// because it is read every frame.

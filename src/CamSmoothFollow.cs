@@ -10,8 +10,6 @@ public class CamSmoothFollow : MonoBehaviour {
 	public float rotationDamping = 3.0f;
 	
 
-	public virtual void Main(){}
-	
 	virtual public void LateUpdate () {
 		// Without a target the camera just stays where it was.
 		if (!target)

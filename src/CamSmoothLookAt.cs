@@ -18,8 +18,6 @@ public class CamSmoothLookAt : MonoBehaviour {
 	private float m_savedFov;
 	private Camera m_Camera;
 
-	public virtual void Main(){}
-	
 	public virtual void Start () {
 		// This is the home spot the camera keeps drifting back to.
 		m_Pos = transform.position;

@@ -35,6 +35,4 @@ public class CamSmoothLookAtFromPos : MonoBehaviour {
 			rigidbody.freezeRotation = true;
 		}
 	}
-	
-	public virtual void Main(){}
 }

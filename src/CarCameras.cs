@@ -28,8 +28,6 @@ public class CarCameras : MonoBehaviour {
 	
 	private Vector3 m_DriverViewAngles;
 	
-	public virtual void Main(){}
-	
 	public virtual Vector3 getDriverViewAngles () {
 		return m_DriverViewAngles;
 	}

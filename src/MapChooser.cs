@@ -71,7 +71,7 @@ public class MapChooser : MonoBehaviour
 		groupY = -Screen.height / 2;
 	}
 
-	public new virtual void Back()
+	public virtual void Back()
 	{
 		zoneActive = false;
 		GetComponent<MapChooser>().enabled = false;

@@ -33,7 +33,7 @@ public class Options : MonoBehaviour
 		hSliderValue = Level.GetOptions();
 	}
 
-	public new virtual void Back()
+	public virtual void Back()
 	{
 		// Back throws the slider edit away by reloading the saved value.
 		hSliderValue = Level.GetOptions();

@@ -50,7 +50,7 @@ public class PauseMenu : MonoBehaviour
 		}
 	}
 
-	public new virtual void Back()
+	public virtual void Back()
 	{
 		// Clearing canPressBack stops Escape from firing twice, and CarInput gets Escape handling
 		// back.

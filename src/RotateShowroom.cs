@@ -42,7 +42,7 @@ public class RotateShowroom : MonoBehaviour
 		}
 	}
 
-	public new virtual void Tuning()
+	public virtual void Tuning()
 	{
 		// Leaving tuning clears onPos, so the next time tuning starts the camera spins to the
 		// target angle again.
@@ -53,7 +53,7 @@ public class RotateShowroom : MonoBehaviour
 		tuning = !tuning;
 	}
 
-	public new virtual void ExitTuning()
+	public virtual void ExitTuning()
 	{
 		onPos = false;
 		tuning = false;

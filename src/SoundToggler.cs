@@ -6,7 +6,4 @@ public class SoundToggler : MonoBehaviour
     /// Public, so a value set in the Inspector overrides this default of 1.
     /// </summary>
     public float fadeTime = 1.0F;
-    public void Main()
-    {
-    }
 }

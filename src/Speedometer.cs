@@ -28,7 +28,4 @@ public class Speedometer : MonoBehaviour
         // Screen.height-208.
         rect = new Rect(pos.x - size.x * 0.5F, Screen.height - 80 - size.y * 0.5F, size.x, size.y);
     }
-    public void Main()
-    {
-    }
 }

@@ -33,7 +33,4 @@ public class SpeedometerNeedle : MonoBehaviour
         // Pivot at the bottom centre of the rect, so the needle turns about its base.
         pivot = new Vector2(rect.xMin + size.x / 2, rect.yMax);
     }
-    public void Main()
-    {
-    }
 }

@@ -110,7 +110,4 @@ public class Timer : MonoBehaviour
             }
         }
     }
-    public void Main()
-    {
-    }
 }

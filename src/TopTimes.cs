@@ -31,7 +31,4 @@ public class TopTimes : MonoBehaviour
         GUI.Box(new Rect(0, 0, 600, 300), string.Empty);
         GUI.EndScrollView();
     }
-    public void Main()
-    {
-    }
 }

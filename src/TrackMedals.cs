@@ -8,7 +8,4 @@ public class TrackMedals : MonoBehaviour
     /// Keys read like "track3"; -1 means no medal is stored.
     /// </summary>
     public static int GetMedalForTrack(int track) => PlayerPrefs.GetInt(RuntimeServices.op_Addition("track", track), -1);
-    public void Main()
-    {
-    }
 }
